@@ -139,6 +139,7 @@ public class Creature : MonoBehaviour
     {
         if (debugMode && debugCanvas != null)
         {
+            debugCanvas.GetComponent<DebugCanvas>().CreateNewDebugtext(debugText);
         }
     }
 

@@ -348,7 +348,7 @@ public class SaveManager
     public void LoadAll()
     {
 
-        if (PlayerPrefs.GetString("currentName") != null)
+        if (PlayerPrefs.HasKey("currentName"))
         {
 
             GameManager.InitialSet_currentName(PlayerPrefs.GetString("currentName"));
