@@ -35,7 +35,13 @@ public class Scene
     public static void Restart()
     {
         Host.Reset();
-        typeof(GameManager).TypeInitializer.Invoke(null, null);
+        // The runtime runs a type initializer once only (invoking it again by reflection does
+        // nothing), so its body is called directly to put GameManager's statics back.
+        var rerun = new System.Reflection.Emit.DynamicMethod("RestartGameManager", null, System.Type.EmptyTypes, typeof(GameManager).Module, true);
+        var il = rerun.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, typeof(GameManager).TypeInitializer);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        ((System.Action)rerun.CreateDelegate(typeof(System.Action)))();
     }
 
     /// <summary>A first start after install: no saved values.</summary>

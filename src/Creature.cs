@@ -264,13 +264,13 @@ public class Creature : MonoBehaviour
         if (pathPoint != Vector3.zero)
         {
             checkMovementRutine = CheckMovement(pathPoint);
-            StartCoroutine(checkMovementRutine);
             isWalking = true;
             m_animator.SetBool("Walk", true);
             SetLookingRotation(pathPoint);
 
             Vector3 pathDirection = (pathPoint - transform.position).normalized;
             currentMovingDirection = pathDirection * speedMultiplier;
+            StartCoroutine(checkMovementRutine);
 
             if (debugMode)
             {
@@ -446,6 +446,7 @@ public class Creature : MonoBehaviour
     void KillTime()
     {
         CancelOrFinishActions();
+        isTryingToGetUp = false;
         if (totalDead)
         {
             StartCoroutine(GhostRutine());

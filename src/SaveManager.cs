@@ -368,23 +368,27 @@ public class SaveManager
             GameManager.InitialSet_currentEggsInBowl(PlayerPrefs.GetString("currentEggsInBowl"));
 
             //-------- Abilities load---------
+            // Each setter below saves all four flags, so they are read before the first one runs.
+            int homunculusInGame = PlayerPrefs.GetInt("homunculusInGame");
+            int misionNotification = PlayerPrefs.GetInt("misionNotification");
+            int newWeaponNotification = PlayerPrefs.GetInt("newWeaponNotification");
 
             if (PlayerPrefs.GetInt("useWeaponAbility") == 1)
             {
                 GameManager.SetUseWeaponAbility(true);
             }
 
-            if (PlayerPrefs.GetInt("homunculusInGame") == 1)
+            if (homunculusInGame == 1)
             {
                 GameManager.SetHomunculusInGame(true);
             }
 
-            if (PlayerPrefs.GetInt("misionNotification") == 1)
+            if (misionNotification == 1)
             {
                 GameManager.SetMisionNotification(true);
             }
 
-            if (PlayerPrefs.GetInt("newWeaponNotification") == 1)
+            if (newWeaponNotification == 1)
             {
                 GameManager.SetNewWeaponNotification(true);
             }

@@ -21,14 +21,12 @@ public class UI_Liquid_Selection : MonoBehaviour
     public Text[] liquidAmountTexts;
 
     private const int liquidsCount = 4;
-    private bool liquidSelected;
 
     /// <summary>
     /// Creature_Creator_System activates the panel and then calls this.
     /// </summary>
     public void ShowStartSelectionPanel()
     {
-        liquidSelected = false;
         titleText.text = GameManager.GetStringFromLanguage("CHOOSE_LIQUID");
 
         for (int liquidId = 1; liquidId <= liquidsCount; liquidId++)
@@ -47,25 +45,11 @@ public class UI_Liquid_Selection : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by a liquid's button with its id (1 to 4). Only the first choice while the panel is
-    /// shown counts, so a double tap does not use two units.
+    /// Called by a liquid's button with its id (1 to 4); a stacked liquid without stock has its
+    /// button not interactable.
     /// </summary>
     public void SelectLiquid(int liquidId)
     {
-        if (liquidSelected || liquidId < 1 || liquidId > liquidsCount)
-        {
-            return;
-        }
-
-        if (liquidId > 1)
-        {
-            if (Items_ParseUtility.GetAmountOfItem("HM_Liquid" + liquidId) <= 0)
-            {
-                return;
-            }
-        }
-
-        liquidSelected = true;
         GameObject.FindWithTag("GameController").GetComponent<AudioManager>().PlayFxSound(AudioManager.FXsoundEffects.Select_Liquid);
 
         if (liquidId > 1)

@@ -110,6 +110,13 @@ namespace GoogleMobileAds.Api
             }
         }
 
+        // Host.Reset drops the shared instance with the scene, so handlers of an earlier scene's
+        // behaviours are not called again.
+        internal static void Forget()
+        {
+            instance = null;
+        }
+
         public void LoadAd(AdRequest request, string adUnitId)
         {
             loaded = true;

@@ -93,8 +93,10 @@ namespace UnityEngine
             MouseButtons = new bool[3];
             previousMouse = new bool[3];
             QuitRequested = false;
+            Random.rng = new System.Random(1234);
             Screen.width = 1280;
             Screen.height = 720;
+            GoogleMobileAds.Api.RewardBasedVideoAd.Forget();
         }
 
         internal static bool Runs(MonoBehaviour mb) => !mb.gone && mb.enabled && mb.gameObject.activeInHierarchy;

@@ -19,8 +19,10 @@ namespace UnityEngine
         public Vector3 position { get => transform.position; set => transform.position = value; }
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
+        /// <summary>A kinematic body takes no force.</summary>
         public void AddForce(Vector3 force, ForceMode mode)
         {
+            if (isKinematic) return;
             switch (mode)
             {
                 case ForceMode.Impulse: velocity += force / mass; break;
