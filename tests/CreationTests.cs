@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -51,13 +49,6 @@ public class CreationTests
 
     internal static Interactable_Egg GuidedEgg(Scene scene) =>
         Physics.OverlapSphere(scene.creator.tutorialEggPosition.position, 0.05f).Select(c => c.GetComponent<Interactable_Egg>()).FirstOrDefault(e => e != null);
-
-    /// <summary>Live scene objects whose name starts with the prefix (spawned prefabs are not wired anywhere).</summary>
-    static GameObject[] Named(string prefix)
-    {
-        var all = (IEnumerable)typeof(Host).GetField("objects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        return all.Cast<GameObject>().Where(g => g != null && g.name.StartsWith(prefix)).ToArray();
-    }
 
     static void RunUntil(Func<bool> done, float seconds)
     {
@@ -124,16 +115,16 @@ public class CreationTests
         var egg = DropEggAndHammer(scene);
         TapCreator(scene, 4);
         Assert.True(egg.IsAlive);
-        Assert.Empty(Named("Egg_Parts"));
+        Assert.Empty(TouchTests.Named("Egg_Parts(Clone)"));
         TapCreator(scene, 1);
         Assert.False(egg.IsAlive);
-        Assert.Single(Named("Egg_Parts"));
+        Assert.Single(TouchTests.Named("Egg_Parts(Clone)"));
         Host.Run(1f);
         Assert.True(egg == null);
         Assert.Equal(Creature_Creator_System.ProcessSteps.FindEgg, scene.creator.CurrentProcessStep);
         Assert.True(scene.touch.CanTouchObjects);
         Host.Run(2.2f);
-        Assert.Empty(Named("Egg_Parts"));
+        Assert.Empty(TouchTests.Named("Egg_Parts(Clone)"));
     }
 
     [Fact]
@@ -147,13 +138,13 @@ public class CreationTests
         var egg = GuidedEgg(scene);
         Assert.Equal("HM_Egg1", egg.eggClass.ToString());
         Assert.True(egg.GetFocusMode());
-        Assert.Single(Named("Focus_Arrow"));
+        Assert.Single(TouchTests.Named("Focus_Arrow(Clone)"));
 
         Drag(egg.transform.position, Base);
         Host.Run(1f);
         Assert.Equal(GameManager.GetStringFromLanguage("STEP02"), help.helpText.text);
         Assert.True(scene.hammer.GetFocusMode());
-        var arrow = Assert.Single(Named("Focus_Arrow"));
+        var arrow = Assert.Single(TouchTests.Named("Focus_Arrow(Clone)"));
         Assert.True((arrow.transform.position - scene.hammer.transform.position - new Vector3(0, 0.3f, 0)).magnitude < 0.01f);
     }
 
