@@ -22,6 +22,8 @@ public static class Program
         Console.WriteLine("> Play");
         scene.intro.PlayBtn();
         Host.Run(3f);
+        bool guidedEgg = Physics.OverlapSphere(scene.creator.tutorialEggPosition.position, 0.05f).Length > 0;
+        Console.WriteLine("> The room opens" + (guidedEgg ? "; the guided egg appears" : ""));
         if (scene.naming.msj_Canvas.activeInHierarchy)
         {
             Console.WriteLine("> Welcome: OK; name: " + playerName);

@@ -16,23 +16,18 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         Dictionary<string, object> parameters = new Dictionary<string, object>();
-        /// <summary>Triggers set so far, in order (the engine would consume them in its animations).</summary>
-        internal List<string> triggers = new List<string>();
 
-        public void SetTrigger(string name) { triggers.Add(name); parameters[name] = true; }
-        public void ResetTrigger(string name) => parameters.Remove(name);
+        /// <summary>A trigger is kept as a true value (no animation consumes it here).</summary>
+        public void SetTrigger(string name) => parameters[name] = true;
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
 
         internal override Component CloneState()
         {
             var copy = (Animator)base.CloneState();
             copy.parameters = new Dictionary<string, object>(parameters);
-            copy.triggers = new List<string>(triggers);
             return copy;
         }
     }
@@ -48,7 +43,6 @@ namespace UnityEngine
         public void Play() => isPlaying = clip != null;
         public void Stop() => isPlaying = false;
         public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public class Renderer : Component
@@ -64,23 +58,16 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh sharedMesh { get; set; }
-        public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
     }
 
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine(message);
-        public static void LogError(object message) => Console.Error.WriteLine(message);
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
     }
 
@@ -101,13 +88,10 @@ namespace UnityEngine
         internal static string file;
 
         public static int GetInt(string key) => ints.TryGetValue(key, out var v) ? v : 0;
-        public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out var v) ? v : defaultValue;
         public static string GetString(string key) => strings.TryGetValue(key, out var v) ? v : "";
-        public static string GetString(string key, string defaultValue) => strings.TryGetValue(key, out var v) ? v : defaultValue;
         public static bool HasKey(string key) => ints.ContainsKey(key) || strings.ContainsKey(key);
         public static void SetInt(string key, int value) { strings.Remove(key); ints[key] = value; Save(); }
         public static void SetString(string key, string value) { ints.Remove(key); strings[key] = value ?? ""; Save(); }
-        public static void DeleteKey(string key) { ints.Remove(key); strings.Remove(key); Save(); }
         public static void DeleteAll() { ints.Clear(); strings.Clear(); Save(); }
 
         public static void Save()

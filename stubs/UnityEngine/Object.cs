@@ -34,12 +34,8 @@ namespace UnityEngine
             if (!(obj is null)) Host.ScheduleDestroy(obj, t);
         }
 
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, null, null);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, null, null, parent);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, position, rotation, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, position, rotation, parent);
-        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, null, null, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, position, rotation, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, position, rotation, parent);
     }
@@ -79,8 +75,6 @@ namespace UnityEngine
             if (was != activeInHierarchy) Host.ActiveChanged(this, !was);
         }
 
-        public bool CompareTag(string t) => tag == t;
-
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
@@ -115,7 +109,6 @@ namespace UnityEngine
                 if (!go.gone && go.tag == tag && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 
     public class Component : Object
@@ -128,7 +121,6 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
 
         /// <summary>Copy of this component's own state for Instantiate (stand-in components only).</summary>
         internal virtual Component CloneState() => (Component)MemberwiseClone();
@@ -159,7 +151,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.stopped = true; }
         public void StopAllCoroutines() => Host.StopAllCoroutines(this);
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
-        public void CancelInvoke() => Host.invokes.RemoveAll(i => i.target == this);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -172,7 +163,6 @@ namespace UnityEngine
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform parent { get => parentTransform; set => SetParent(value, true); }
-        public Transform root => parentTransform is null ? this : parentTransform.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public int GetSiblingIndex() => parentTransform is null ? 0 : parentTransform.children.IndexOf(this);
@@ -220,7 +210,6 @@ namespace UnityEngine
             set => localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
         public Vector3 right => rotation * Vector3.right;
@@ -266,8 +255,6 @@ namespace UnityEngine
         internal Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
     }
-
-    public class WaitForEndOfFrame : YieldInstruction { }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }

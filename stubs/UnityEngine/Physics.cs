@@ -14,9 +14,7 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public float mass { get; set; } = 1f;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
         /// <summary>A kinematic body takes no force.</summary>
@@ -130,7 +128,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     public struct Ray
@@ -148,7 +145,6 @@ namespace UnityEngine
         public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public static class Physics
@@ -226,9 +222,6 @@ namespace UnityEngine
             }
             return best < float.MaxValue;
         }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) =>
-            Raycast(origin, direction, out hitInfo, maxDistance, ~0);
 
         public static Collider[] OverlapSphere(Vector3 position, float radius)
         {
