@@ -18,9 +18,7 @@ public class CreationTests
     /// <summary>One finger at the world point during one frame.</summary>
     internal static void Finger(TouchPhase phase, Vector3 world)
     {
-        Host.Touches.Clear();
-        Host.Touches.Add(new Touch { phase = phase, position = Scene.ScreenPoint(world) });
-        Host.Frame();
+        TouchTests.Finger(phase, Scene.ScreenPoint(world));
         if (phase == TouchPhase.Ended)
         {
             Host.Touches.Clear();
@@ -50,11 +48,7 @@ public class CreationTests
     internal static Interactable_Egg GuidedEgg(Scene scene) =>
         Physics.OverlapSphere(scene.creator.tutorialEggPosition.position, 0.05f).Select(c => c.GetComponent<Interactable_Egg>()).FirstOrDefault(e => e != null);
 
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += 1f / 30f) Host.Frame();
-        Assert.True(done());
-    }
+    static void RunUntil(Func<bool> done, float seconds) => Assert.True(CreatureLifeTests.RunUntil(done, seconds));
 
     static Interactable_Egg DropEggAndHammer(Scene scene)
     {

@@ -21,7 +21,7 @@ public class CreatureLifeTests
     static Animator Anim(Creature c) => c.GetComponent<Animator>();
 
     /// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
-    static bool RunUntil(System.Func<bool> done, float seconds)
+    internal static bool RunUntil(System.Func<bool> done, float seconds)
     {
         for (float t = 0; t < seconds; t += 1f / 30f)
         {

@@ -10,17 +10,10 @@ public class HudAndAdsTests
     static void HourPassed(string key) =>
         PlayerPrefs.SetString(key, (long.Parse(PlayerPrefs.GetString(key)) - TimeSpan.FromHours(1).Ticks).ToString());
 
-    static Scene RoomOfAna()
-    {
-        Scene.FreshInstall();
-        GameManager.SetCurrentName("Ana");
-        return OpeningTests.EnterRoom();
-    }
-
     [Fact]
     public void HudShowsThePlayerAndHidesMissionsFromLevel12()
     {
-        var scene = RoomOfAna();
+        var scene = CreationTests.RoomOfAna();
         GameManager.AddCoins(25);
         GameManager.SetCurrentLevel(11);
         Host.Frame();
@@ -47,7 +40,7 @@ public class HudAndAdsTests
     [Fact]
     public void ThreeAdsPayTenThenFiveThenWaitAnHour()
     {
-        var scene = RoomOfAna();
+        var scene = CreationTests.RoomOfAna();
         Host.Frame();
         Assert.Equal("3", scene.gui.texAdsAvailables.text);
 
@@ -82,7 +75,7 @@ public class HudAndAdsTests
     [Fact]
     public void BadgeHidesForAnHourAfterTheAdsWindowOpens()
     {
-        var scene = RoomOfAna();
+        var scene = CreationTests.RoomOfAna();
         Host.Frame();
         Assert.True(scene.gui.notifMoreCoins.activeSelf);
         scene.gui.MoreCoinsBtn();

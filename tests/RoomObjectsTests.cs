@@ -10,22 +10,13 @@ static class RoomVisit
     /// <summary>A player named Ana at the given level plays the opening and walks in.</summary>
     public static Scene Enter(int level)
     {
-        Scene.FreshInstall();
-        GameManager.SetCurrentName("Ana");
-        GameManager.SetCurrentLevel(level);
-        var scene = new Scene();
-        Host.Run(10f);
-        scene.intro.PlayBtn();
-        Host.Run(5f);
+        var scene = TouchTests.Enter(level);
+        // One second more, so the camera has stopped before any tap.
+        Host.Run(1f);
         return scene;
     }
 
-    static void Finger(Vector2 at, TouchPhase phase)
-    {
-        Host.Touches.Clear();
-        Host.Touches.Add(new Touch { phase = phase, position = at });
-        Host.Frame();
-    }
+    static void Finger(Vector2 at, TouchPhase phase) => TouchTests.Finger(phase, at);
 
     /// <summary>A finger down and up on the point where the camera sees a world position.</summary>
     public static void Tap(Vector3 world)
