@@ -112,6 +112,13 @@ public class Scene
         floor.layer = 9;
         floor.transform.position = new Vector3(0, -0.05f, 0);
         floor.AddComponent<BoxCollider>().size = new Vector3(4, 0.1f, 4);
+        // The walk area over the table, at the height a creature's root stands (y 0.5).
+        var walkArea = Obj("WalkArea", inside);
+        walkArea.tag = "Move_Space";
+        walkArea.transform.position = new Vector3(0, 0.45f, 0);
+        var walkBox = walkArea.AddComponent<BoxCollider>();
+        walkBox.size = new Vector3(4, 0.3f, 4);
+        walkBox.isTrigger = true;
         var deleteZone = Obj("DeleteZone", inside);
         deleteZone.tag = "Delete_Space";
         deleteZone.transform.position = new Vector3(0, -2, 0);
@@ -144,10 +151,6 @@ public class Scene
         adsPopup.ads_holder = Add<Animator>("Holder", adsPopup.transform).gameObject;
         gui.ads_Canvas = adsPopup.gameObject;
 
-        checklist = Add<Checklist_Manager>("Checklist", r);
-        checklist.gameObject.AddComponent<Animator>();
-        checklist.listContainer = Obj("List", checklist.transform).transform;
-        checklist.checkListAnimator = Add<Animator>("ChecklistBtn", hud);
         levelUp = Add<LevelUp_Canvas>("LevelUpCanvas", r, false);
         levelUp.titleText = Label("Title", levelUp.transform);
         levelUp.messageText = Label("Message", levelUp.transform);
@@ -170,7 +173,6 @@ public class Scene
         levels.levelUpCanvas = levelUp.gameObject;
         levels.tutorialCanvas = weaponTutorial.gameObject;
         levels.tutorialControl = weaponTutorial;
-        levels.checklistScript = checklist;
         levels.moveHelperTuto = moveHelper.gameObject;
         trophies = gameController.AddComponent<Trophy_Manager>();
         trophies.blueTrophy = Obj("BlueTrophy", inside, false);
@@ -207,6 +209,14 @@ public class Scene
         naming.msj_Naming = Obj("Naming", naming.transform, false);
         naming.name_Input = Add<InputField>("NameInput", naming.msj_Naming.transform).gameObject;
         intro.introMsjs = naming.gameObject;
+
+        // The checklist is part of the HUD and comes after the IntroManager, so its Start runs
+        // once PlayBtn shows the HUD, after IntroManager.Start has loaded the save.
+        checklist = Add<Checklist_Manager>("Checklist", hud);
+        checklist.gameObject.AddComponent<Animator>();
+        checklist.listContainer = Obj("List", checklist.transform).transform;
+        checklist.checkListAnimator = Add<Animator>("ChecklistBtn", hud);
+        levels.checklistScript = checklist;
 
         root.SetActive(true);
     }

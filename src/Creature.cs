@@ -603,15 +603,15 @@ public class Creature : MonoBehaviour
 
         foreach (Collider col in sensingColliders)
         {
-            // Only the first nearby creature is handled. Any walk is cancelled even when the
-            // creature is not sociable.
+            // Only the first nearby creature is handled. A creature that is not sociable leaves
+            // it alone and walks on.
             if (col.tag == "Creature" && col.gameObject != this.gameObject)
             {
                 GameObject newFriend = col.gameObject;
 
-                CancelOrFinishActions();
                 if (isSociable)
                 {
+                    CancelOrFinishActions();
                     isSociable = false;
                     SetLookingRotation(newFriend.transform.position);
 
@@ -645,13 +645,14 @@ public class Creature : MonoBehaviour
 
     IEnumerator DialogueSystem(float secs, Vector3 friendPosition)
     {
+        // An Invoke, which StopAllCoroutines leaves running, so sociability always comes back.
+        Invoke("RestoreSociableBool", secs + 10);
         StartCoroutine(TalkCycle());
         yield return new WaitForSeconds(secs);
         if (isAlive)
         {
             isDialogin = false;
             m_animator.SetBool("Dance", false);
-            StartCoroutine(RestoreSociableBool());
             StartCoroutine(RandomThinkSystem(0));
         }
     }
@@ -687,9 +688,8 @@ public class Creature : MonoBehaviour
     /// <summary>
     /// After a chat, the creature waits 10 seconds before it can start or accept another.
     /// </summary>
-    IEnumerator RestoreSociableBool()
+    void RestoreSociableBool()
     {
-        yield return new WaitForSeconds(10);
         isSociable = true;
     }
 }

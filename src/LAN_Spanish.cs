@@ -206,6 +206,7 @@ public class LAN_Spanish:LAN_Base {
 	public string REWARD9_2="(2) Nuevos objetos granja disponible en tienda";
 	public string REWARD10_1="Trofeo Bronce";
 	public string REWARD11_1="Trofeo Plata";
+	public string REWARD12_1="Trofeo Oro";
 
 	public string HM_Cloth1="Sombrero volteado";
 	public string HM_Cloth2="Sombrero unicornio";

@@ -307,6 +307,11 @@ public class SaveManager
         SetTotalEarnedCoins(0);
         SetCurrentItemsInUsed(string.Empty);
         SetDeadCreaturesCount(0);
+        SetCurrentEggsInBowl(string.Empty);
+        SetUseWeaponAbility(false);
+        SetHomunculusInGame(false);
+        SetMisionNotification(false);
+        SetNewWeaponNotification(false);
         PlayerPrefs.SetInt("Patreon", 0);
     }
 

@@ -7,17 +7,6 @@ public class CreatureLifeTests
     internal static Creature Spawn(Vector3 at) =>
         ((GameObject)Object.Instantiate(Resources.Load("Prefabs/Creatures/HM_Homun"), at, Quaternion.identity)).GetComponent<Creature>();
 
-    /// <summary>The walkable space over the table at the height creatures stand at (their root is put at y 0.5).</summary>
-    static void WalkSpace(Scene scene)
-    {
-        var space = Scene.Obj("WalkSpace", scene.fullInside.transform);
-        space.tag = "Move_Space";
-        space.transform.position = new Vector3(0, 0.45f, 0);
-        var box = space.AddComponent<BoxCollider>();
-        box.size = new Vector3(4, 0.3f, 4);
-        box.isTrigger = true;
-    }
-
     static Animator Anim(Creature c) => c.GetComponent<Animator>();
 
     /// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
@@ -34,8 +23,7 @@ public class CreatureLifeTests
     [Fact]
     public void ACreatureGetsUpAfterFiveSecondsAndWalksToAFreeSpot()
     {
-        var scene = TouchTests.Enter(1);
-        WalkSpace(scene);
+        TouchTests.Enter(1);
         var creature = Spawn(new Vector3(0.2f, 0.5f, 0));
         Host.Run(4.9f);
         Assert.False(creature.CanGetGrabed);
@@ -51,10 +39,9 @@ public class CreatureLifeTests
     }
 
     [Fact]
-    public void TwoCreaturesCloseTogetherStopToChat()
+    public void TwoCreaturesCloseTogetherStopToChatThenWalkOnAndChatAgain()
     {
-        var scene = TouchTests.Enter(1);
-        WalkSpace(scene);
+        TouchTests.Enter(1);
         var a = Spawn(new Vector3(-0.12f, 0.5f, 0));
         var b = Spawn(new Vector3(0.12f, 0.5f, 0));
         Host.Run(5.1f);
@@ -64,6 +51,18 @@ public class CreatureLifeTests
         Assert.True(Anim(a).GetBool("Talk") && Anim(b).GetBool("Talk"));
         Assert.False(Anim(a).GetBool("Walk") || Anim(b).GetBool("Walk"));
         Assert.True((a.transform.position - pa).magnitude < 0.01f && (b.transform.position - pb).magnitude < 0.01f);
+
+        // The chat lasts 5-9 s; both think again 2-4 s later and walk on, though still close.
+        Assert.True(RunUntil(() => (a.transform.position - pa).magnitude > 0.1f && (b.transform.position - pb).magnitude > 0.1f, 20f));
+
+        // More than 10 s after the chat, brought together again while both stand, they chat again.
+        Host.Run(10f);
+        Assert.True(RunUntil(() => !Anim(a).GetBool("Walk") && !Anim(b).GetBool("Walk"), 10f));
+        Anim(a).SetBool("Talk", false);
+        Anim(b).SetBool("Talk", false);
+        a.GetComponent<Rigidbody>().velocity = b.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        b.transform.position = a.transform.position + new Vector3(0.15f, 0, 0);
+        Assert.True(RunUntil(() => Anim(a).GetBool("Talk") && Anim(b).GetBool("Talk"), 10f));
     }
 
     [Fact]

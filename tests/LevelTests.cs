@@ -34,6 +34,19 @@ public class LevelTests
         Assert.Equal(coins + 10, GameManager.GetCurrentCoins());
     }
 
+    [Fact]
+    public void TheLevelTwelvePopupShowsItsRewardInEachLanguage()
+    {
+        var scene = CreationTests.RoomOfAna();
+        scene.levelUp.gameObject.SetActive(true);
+        foreach (int language in new[] { 1, 2, 3 })
+        {
+            GameManager.ChangeCurrentLanguage(language, true);
+            scene.levelUp.SetNewValues(12);
+            Assert.DoesNotContain("@ER", scene.levelUp.rewardsText.text);
+        }
+    }
+
     /// <summary>Hatches an egg as the creator does once the cure band is on it.</summary>
     static void Hatch(Scene scene)
     {

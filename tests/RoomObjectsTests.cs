@@ -182,6 +182,10 @@ public class RoomObjectsTests
         scene.checklist.DEBUG_NEW_Creature();
         Host.Run(0.5f);
         Assert.Equal(1, GameManager.GetCurrentLevel());
+        Assert.True(scene.checklist.checkListAnimator.GetBool("Highlight"));
+
+        // Left unopened, the notification still lights the button after a restart.
+        scene = OpeningTests.EnterRoom();
         Assert.True(GameManager.GetMisionNotification());
         Assert.True(scene.checklist.checkListAnimator.GetBool("Highlight"));
 

@@ -84,6 +84,9 @@ public class SaveAndSettingsTests
         GameManager.AddCoins(50);
         GameManager.AddPersonalWeapon("/HM_Weapon2");
         PlayerPrefs.SetInt("Patreon", 1);
+        GameManager.AddEggInBowl("/HM_Egg2");
+        GameManager.AddCreatureInLocalGame();
+        GameManager.SetMisionNotification(true);
         Scene.Add<Actions_IAP_2018>("IAP_Actions", null);
         Host.Frame();
 
@@ -94,6 +97,9 @@ public class SaveAndSettingsTests
         Assert.Equal(0, GameManager.GetCurrentCoins());
         Assert.Equal("HM_Weapon1", GameManager.GetPersonalWeapons());
         Assert.False(scene.trophies.blueTrophy.activeSelf);
+        Assert.Equal("", GameManager.GetCurrentEggsInBowl());
+        Assert.False(GameManager.GetHomunculusInGame());
+        Assert.False(GameManager.GetMisionNotification());
     }
 
     [Fact]
