@@ -112,12 +112,12 @@ public class Scene
         floor.layer = 9;
         floor.transform.position = new Vector3(0, -0.05f, 0);
         floor.AddComponent<BoxCollider>().size = new Vector3(4, 0.1f, 4);
-        // The walk area over the table, at the height a creature's root stands (y 0.5).
+        // The walk area over the table, from the table top (a resting creature's root, y 0.15) up to y 0.6 (one just put at y 0.5).
         var walkArea = Obj("WalkArea", inside);
         walkArea.tag = "Move_Space";
-        walkArea.transform.position = new Vector3(0, 0.45f, 0);
+        walkArea.transform.position = new Vector3(0, 0.3f, 0);
         var walkBox = walkArea.AddComponent<BoxCollider>();
-        walkBox.size = new Vector3(4, 0.3f, 4);
+        walkBox.size = new Vector3(4, 0.6f, 4);
         walkBox.isTrigger = true;
         var deleteZone = Obj("DeleteZone", inside);
         deleteZone.tag = "Delete_Space";
