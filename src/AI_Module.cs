@@ -43,7 +43,7 @@ public class AI_Module
             }
 
             // The loop stops after 21 tries even without a hit.
-            if (currentCounter > this.maxCyclesCount) {
+            if (currentCounter > this.maxCyclesCount && !isInSpace) {
                 isInSpace = true;
                 resultList.Add(Vector3.zero);
             }
@@ -121,7 +121,7 @@ public class AI_Module
 
             // After ten tries the loop ends and Vector3.zero marks the failure, so callers must
             // check for it.
-            if (loopMotor >= maxCycles) {
+            if (loopMotor >= maxCycles && !continueFlag) {
                 continueFlag = true;
                 resultPath = Vector3.zero;
             }

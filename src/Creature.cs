@@ -231,9 +231,12 @@ public class Creature : MonoBehaviour
         else
         {
             TALREFEN_DEBUG_SYSTEM("No se encontro un lugar donde llegar...");
-            foreach (Vector3 targetPosition in targetPositions)
+            if (debugMode)
             {
-                Instantiate(Resources.Load("Prefabs/Homun_DEBUG/TARGET_View"), targetPosition, Quaternion.identity);
+                foreach (Vector3 targetPosition in targetPositions)
+                {
+                    Instantiate(Resources.Load("Prefabs/Homun_DEBUG/TARGET_View"), targetPosition, Quaternion.identity);
+                }
             }
             StartCoroutine(RandomThinkSystem(0));
         }
@@ -445,14 +448,17 @@ public class Creature : MonoBehaviour
     /// </summary>
     void KillTime()
     {
+        // Read before the cancel, which zeroes the walking direction.
+        Vector3 deadForce = currentMovingDirection;
         CancelOrFinishActions();
         isTryingToGetUp = false;
+        isDialogin = false;
         if (totalDead)
         {
             StartCoroutine(GhostRutine());
         }
 
-        DeadStateUtility(true, currentMovingDirection);
+        DeadStateUtility(true, deadForce);
     }
 
     public void Drop()
@@ -613,6 +619,7 @@ public class Creature : MonoBehaviour
                 {
                     CancelOrFinishActions();
                     isSociable = false;
+                    isDialogin = true;
                     SetLookingRotation(newFriend.transform.position);
 
                     int randomSocialTime = Random.Range(5, 10);

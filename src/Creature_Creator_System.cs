@@ -109,7 +109,7 @@ public class Creature_Creator_System : MonoBehaviour {
                 } else {
                     //Si  el mostrador de barra esta a la mitad
                     if (timerCounter < 50) {
-                        timeCanvas.GetComponent<Canvas_Timer>().ShowHelpText(Canvas_Timer.HelpTips.HammerHelp);
+                        timeCanvas.GetComponent<Canvas_Timer>().ShowHelpText(InSyringeMode() ? Canvas_Timer.HelpTips.SyringeHelp : Canvas_Timer.HelpTips.HammerHelp);
                     }
                 }
                 timerCounter -= restMotor * Time.deltaTime;

@@ -47,7 +47,7 @@ public class Farm_CanvasManager : MonoBehaviour
     {
         int rows = Mathf.CeilToInt(currentList.Count / 1f);
         // One column: rows of 100 with 15 spacing, e.g. 4 items give 4*100 + 3*15 = 445.
-        float gridHeight = (100 * rows) + (15 * (rows - 1));
+        float gridHeight = (100 * rows) + (15 * Mathf.Max(rows - 1, 0));
 
         for (int i = 0; i < currentList.Count; i++)
         {

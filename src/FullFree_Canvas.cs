@@ -53,6 +53,7 @@ public class FullFree_Canvas : MonoBehaviour
     public void CloseMethod()
     {
         GameObject.FindWithTag("GameController").GetComponent<AudioManager>().LowBackgroundMusic(true);
+        StopAllCoroutines();
         audioSource.Stop ();
         anim.SetBool("Show", false);
 

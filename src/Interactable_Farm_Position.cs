@@ -98,7 +98,7 @@ public class Interactable_Farm_Position : Interactable_Object
     private void ShowLoadingcanvas()
     {
         loadingBox.SetActive(true);
-        loadingHud.transform.rotation = Quaternion.LookRotation(Camera.main.transform.position);
+        loadingHud.transform.rotation = Quaternion.LookRotation(loadingHud.transform.position - Camera.main.transform.position);
     }
     public void PlaceInPosition()
     {

@@ -38,10 +38,10 @@ public class Interactable_Weapon : Interactable_Object
     {
         if (canUse == true)
         {
-            Anim.SetTrigger("Use");
+            StartCoroutine(UseAndRestoreUseAbility());
             if (haveMoveHud == false && GameManager.GetUseWeaponAbility() == false) { GameObject.FindWithTag("GameController").GetComponent<LevelUpdateManager>().AddTapToCounterInTutorial(); }
             AudioClip audioFX = GameObject.FindWithTag("GameController").GetComponent<AudioManager>().GetSoundFromObjectType(objectType, AudioManager.SoundTypes.Use);
-            // Plays every call; canUse is only cleared by the coroutine below.
+            // canUse stays false for restoreTime, so taps within it are ignored.
             AudioSource.PlayOneShot(audioFX);
         }
     }

@@ -85,7 +85,7 @@ public class Shop_Item : MonoBehaviour
                 {
                     buyCheck.SetActive(true);
                 }
-                canBeBuyed = false;
+                this.canBeBuyed = false;
             }
         }
         else
@@ -124,7 +124,7 @@ public class Shop_Item : MonoBehaviour
             msjHolder.SetActive(true);
             msjdHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("BUYED");
             buyCheck_Premium.SetActive(true);
-            canBeBuyed = false;
+            this.canBeBuyed = false;
         }
         if (cost <= 0)
         {

@@ -42,9 +42,8 @@ public class ToolBox_CanvasManager : MonoBehaviour
     }
     public void CreateWeaponList(List<HM_Item> currentWeaponList, List<HM_Item> currentPersonalWeapons)
     {
-        // Height is based on the carried count at 7 per row, not on the total number of cards
-        // shown.
-        float heightHolder = Items_ParseUtility.CalculateContentHeight(currentPersonalWeapons.Count, 7, 0, 100, 15);
+        // Height counts every card shown, carried and bought alike, at 7 per row.
+        float heightHolder = Items_ParseUtility.CalculateContentHeight(currentPersonalWeapons.Count + currentWeaponList.FindAll(w => !currentPersonalWeapons.Contains(w)).Count, 7, 0, 100, 15);
         for (int i = 0; i < currentPersonalWeapons.Count; i++)
         {
             GameObject item = Instantiate(Resources.Load("Prefabs/Shop/Weapon_Item", typeof(GameObject)), Vector3.zero, Quaternion.identity, allWeaponsHolder.transform) as GameObject;

@@ -268,6 +268,7 @@ public class TouchInput : MonoBehaviour {
                     break;
 
                 case TouchPhase.Ended:
+                case TouchPhase.Canceled:
 
                     INPUT_DropMethod();
 

@@ -66,6 +66,36 @@ public class CreatureLifeTests
     }
 
     [Fact]
+    public void ACreatureKnockedDownInAChatAcceptsAnotherOnceSociableAgain()
+    {
+        TouchTests.Enter(1);
+        var a = Spawn(new Vector3(-1.5f, 0.5f, 0));
+        var b = Spawn(new Vector3(1.5f, 0.5f, 0));
+        var alert = b.emotionsControl.GetComponent<Animator>();
+        Host.Run(5.1f);
+        b.SetDialogueWithMe(a.gameObject, 6);
+        Assert.True(alert.GetBool("Alert"));
+        Host.Run(1f);
+        b.GetHitInBodyPart();
+
+        // Up again 5 s later, sociable 10 s after the chat's end.
+        Host.Run(15.5f);
+        alert.SetBool("Alert", false);
+        b.SetDialogueWithMe(a.gameObject, 6);
+        Assert.True(alert.GetBool("Alert"));
+    }
+
+    [Fact]
+    public void ACreatureThatFindsNoPlaceLeavesNoMarkersWithoutDebug()
+    {
+        TouchTests.Enter(1);
+        // Far from the table: no walk area within its range.
+        Spawn(new Vector3(10, 0.5f, 10));
+        Host.Run(12f);
+        Assert.Empty(TouchTests.Named("TARGET_View(Clone)"));
+    }
+
+    [Fact]
     public void PainHitsTakeHealthAndTheTwentyFirstKillsAndLeavesAGhost()
     {
         TouchTests.Enter(1);

@@ -108,6 +108,8 @@ public class WeaponTests
         {
             TouchTests.Finger(TouchPhase.Stationary, held, new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(900, 200) });
             TouchTests.Finger(TouchPhase.Stationary, held);
+            // A use is ignored until the weapon is ready again, 1 s later.
+            if (i < 2) Host.Run(1f);
         }
         Assert.Equal("Good, you got it, now try with different weapons and see what happen", scene.weaponTutorial.tutorialText.text);
         Assert.True(GameManager.GetUseWeaponAbility());
@@ -149,6 +151,12 @@ public class WeaponTests
         Assert.Equal(7, carried.childCount);
         Assert.False(Slot(carried, 1).deselectButton.activeSelf);
         Assert.True(Slot(all, 1).GetComponent<Button>().interactable);
+
+        // With nothing carried, the list's height still makes room for its row of bought weapons.
+        Slot(carried, 0).DeselectButton();
+        Host.Frame();
+        Assert.Equal(2, all.childCount);
+        Assert.Equal(250f, all.GetComponent<RectTransform>().sizeDelta.y);
     }
 
     /// <summary>Two creatures standing side by side, 5 s after they came out.</summary>
@@ -175,6 +183,14 @@ public class WeaponTests
         Assert.True(mine == null);
         Assert.Single(TouchTests.Named("ExplosionMobile(Clone)"));
         Assert.False(c[0].CanGetGrabed || c[1].CanGetGrabed);
+
+        // A second mine on the downed creature hurts it again, so it lies 5 s more.
+        Host.Run(4f);
+        Put("Mine", c[0].transform.position);
+        Host.Run(1.5f);
+        Assert.False(c[0].CanGetGrabed);
+        Host.Run(4f);
+        Assert.True(c[0].CanGetGrabed);
     }
 
     [Fact]

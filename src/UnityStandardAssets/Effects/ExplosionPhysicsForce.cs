@@ -13,6 +13,7 @@ namespace UnityStandardAssets.Effects
         {
             var triggerSphere = this.gameObject.AddComponent<SphereCollider>();
             triggerSphere.radius = 0.6f;
+            triggerSphere.isTrigger = true;
             yield return null;
             Destroy(triggerSphere);
             Destroy(this.gameObject, 2.0f);
