@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the opening (job 1). It builds the scene in code, runs
+// The start: plays the engine's part for the opening. It builds the scene in code, runs
 // frames of game time through the stand-in's Host and taps what a player would tap at each prompt.
 // Usage: dotnet run --project example [name]
 using System;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6 (creating a creature, guided mode) and job 24 (debug lines and placeholders).</summary>
+/// <summary>Creating a creature, the guided mode, and the debug lines and placeholders.</summary>
 public class CreationTests
 {
     /// <summary>A first start by a named player, walked into the room through the menu (level 0).</summary>

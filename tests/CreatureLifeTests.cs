@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 8 (creature life) and job 23 (throwable objects), with the prefabs of src/Resources.</summary>
+/// <summary>Creature life and throwable objects, with the prefabs of src/Resources.</summary>
 public class CreatureLifeTests
 {
     internal static Creature Spawn(Vector3 at) =>

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5, 13 and 22: the main HUD, the rewarded ads and their limit, the sound.</summary>
+/// <summary>The main HUD, the rewarded ads and their limit, the sound.</summary>
 public class HudAndAdsTests
 {
     /// <summary>Moves a saved TimeControl time an hour back, as if an hour had passed.</summary>

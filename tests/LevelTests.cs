@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17 (the level up and its popup) and job 14 (the interstitial of every third creature).</summary>
+/// <summary>The level up and its popup, and the interstitial of every third creature.</summary>
 public class LevelTests
 {
     [Fact]

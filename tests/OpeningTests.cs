@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1, 2 and 21: the opening, the naming and the lost-creatures message.</summary>
+/// <summary>The opening, the naming and the lost-creatures message.</summary>
 public class OpeningTests
 {
     /// <summary>A new start with the saved values in place, walked in through the menu.</summary>

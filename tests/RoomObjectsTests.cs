@@ -37,12 +37,12 @@ static class RoomVisit
     }
 }
 
-/// <summary>Jobs 15 to 20: eggs box, farm spots, missions list, trophies, instructions map, social.</summary>
+/// <summary>Eggs box, farm spots, missions list, trophies, instructions map, social.</summary>
 public class RoomObjectsTests
 {
     static Transform Room(Scene scene) => scene.fullInside.transform;
 
-    // ---------------------------------------------------------------- job 15
+    // ---------------------------------------------------------------- eggs box
 
     [Fact]
     public void EggBoxFromTheBookViewListsStackedEggsAndExtractsOneToTheBowl()
@@ -135,7 +135,7 @@ public class RoomObjectsTests
         Assert.True(box.eggsCanvas.activeSelf);
     }
 
-    // ---------------------------------------------------------------- job 16
+    // ---------------------------------------------------------------- farm spots
 
     [Fact]
     public void FarmSpotOpensItsPanelOnItsCameraAndClosingEmptyShowsItsHighlight()
@@ -173,7 +173,7 @@ public class RoomObjectsTests
         Assert.Equal(MainCamera_Control.ViewAngles.Farm, scene.cameraControl.GetCurrentView());
     }
 
-    // ---------------------------------------------------------------- job 17
+    // ---------------------------------------------------------------- missions and levels
 
     [Fact]
     public void ChecklistListsTheNextLevelsTasksAndClearsTheMissionNotification()
@@ -197,7 +197,7 @@ public class RoomObjectsTests
         var task = scene.checklist.listContainer.GetChild(0).GetComponent<Checklist_Item>();
         Assert.Equal(GameManager.GetStringFromLanguage("TASK2_1"), task.titleText.GetComponent<Text>().text);
         Assert.EndsWith("[1/3]", task.detailsText.GetComponent<Text>().text);
-        Assert.False(task.toogleObj.GetComponent<Toggle>().isOn);
+        Assert.False(task.toggleObj.GetComponent<Toggle>().isOn);
     }
 
     [Fact]
@@ -220,9 +220,9 @@ public class RoomObjectsTests
         var made = scene.checklist.listContainer.GetChild(0).GetComponent<Checklist_Item>();
         var killed = scene.checklist.listContainer.GetChild(1).GetComponent<Checklist_Item>();
         Assert.EndsWith("[10/10]", made.detailsText.GetComponent<Text>().text);
-        Assert.True(made.toogleObj.GetComponent<Toggle>().isOn);
+        Assert.True(made.toggleObj.GetComponent<Toggle>().isOn);
         Assert.EndsWith("[1/4]", killed.detailsText.GetComponent<Text>().text);
-        Assert.False(killed.toogleObj.GetComponent<Toggle>().isOn);
+        Assert.False(killed.toggleObj.GetComponent<Toggle>().isOn);
     }
 
     [Fact]
@@ -234,7 +234,7 @@ public class RoomObjectsTests
         Assert.Equal(0, scene.checklist.listContainer.childCount);
     }
 
-    // ---------------------------------------------------------------- job 18
+    // ---------------------------------------------------------------- trophies
 
     static Interactable_Trophy Trophy(GameObject obj, Interactable_Trophy.EggTrophyClass kind, Vector3 at, FullFree_Canvas panel)
     {
@@ -310,7 +310,7 @@ public class RoomObjectsTests
         Assert.False(gold.meshAnimator.GetBool("Exit"));
     }
 
-    // ---------------------------------------------------------------- job 19
+    // ---------------------------------------------------------------- instructions map
 
     [Fact]
     public void TappingTheMapShowsItsCanvasAndClosingReturnsToTheTable()
@@ -341,7 +341,7 @@ public class RoomObjectsTests
         Assert.False(canvas.gameObject.activeSelf);
     }
 
-    // ---------------------------------------------------------------- job 20
+    // ---------------------------------------------------------------- social
 
     [Theory]
     [InlineData(Social_PopPups.SocialTypes.twitter)]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 3 and 4: the save and its old-save rules, the language settings.</summary>
+/// <summary>The save and its old-save rules, the language settings.</summary>
 public class SaveAndSettingsTests
 {
     [Fact]
@@ -24,7 +24,7 @@ public class SaveAndSettingsTests
         GameManager.SetCurrentName("Ana");
         GameManager.ChangeCurrentLanguage(2, true);
         GameManager.AddBuyedItem("/HM_Egg2");
-        GameManager.AddAccumulatedIItem("/HM_Egg3/HM_Egg3");
+        GameManager.AddAccumulatedItem("/HM_Egg3/HM_Egg3");
         GameManager.AddPersonalWeapon("/HM_Weapon2");
         GameManager.AddEggInBowl("/HM_Egg3");
         GameManager.SetUseWeaponAbility(true);

@@ -3,7 +3,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 11 and 12: the shop, its coin purchases and its premium cards through the store.</summary>
+/// <summary>The shop, its coin purchases and its premium cards through the store.</summary>
 public class ShopTests
 {
     Scene scene;
@@ -150,7 +150,7 @@ public class ShopTests
 
             Buy("HM_Egg5");
             Assert.True(Items_ParseUtility.CheckCurrentBuyItem("HM_Egg5"));
-            Assert.Equal(GameManager.GetStringFromLanguage("BUYED"), Shown(Card("HM_Egg5").msjdHolderText));
+            Assert.Equal(GameManager.GetStringFromLanguage("BUYED"), Shown(Card("HM_Egg5").msjHolderText));
 
             Buy("HM_ExtraCoins");
             Assert.Equal(105, GameManager.GetCurrentCoins());

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7 (touch control) and issue 10 (move helper), through TouchInput and the main camera.</summary>
+/// <summary>Touch control and the move helper, through TouchInput and the main camera.</summary>
 public class TouchTests
 {
     /// <summary>A new start with a saved name (no naming window) at the given level, entered through the opening.</summary>

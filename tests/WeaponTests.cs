@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 9 (weapons) and job 10 / issue 9 (weapon tutorial), with the toolbox built as the scene would.</summary>
+/// <summary>Weapons and the weapon tutorial, with the toolbox built as the scene would.</summary>
 public class WeaponTests
 {
     class Toolbox
