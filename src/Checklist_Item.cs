@@ -6,7 +6,7 @@ public class Checklist_Item : MonoBehaviour
     [Header("GameObjects")]
     public GameObject titleText;
     public GameObject detailsText;
-    public GameObject toogleObj;
+    public GameObject toggleObj;
 
     /// <summary>
     /// Fills one checklist row; isDone sets the row's toggle.
@@ -15,7 +15,7 @@ public class Checklist_Item : MonoBehaviour
 
         titleText.GetComponent<Text>().text = title;
         detailsText.GetComponent<Text>().text = details;
-        toogleObj.GetComponent<Toggle>().isOn = isDone;
+        toggleObj.GetComponent<Toggle>().isOn = isDone;
 
 
     }

@@ -403,18 +403,18 @@ public class GameManager
 	/// Añade un nuevo item a la lista de items comprados para ser acumulados
 	/// </summary>
 	/// <param name="newItem">Nuevo valor a añadir</param>
-	public static void AddAccumulatedIItem(string newItem) {
+	public static void AddAccumulatedItem(string newItem) {
 		accumulatedItems += newItem;
-		savePrefabsUtility.SaveAll("AddAccumulatedIItem");
+		savePrefabsUtility.SaveAll("AddAccumulatedItem");
 	}
 
 	/// <summary>
 	/// Remplaza la lista de items comprados para ser acumulados por una nueva
 	/// </summary>
 	/// <param name="newList">Nueva lista</param>
-	public static void SetAccumulatedIItem(string newList) {
+	public static void SetAccumulatedItem(string newList) {
 		accumulatedItems = newList;
-		savePrefabsUtility.SaveAll("SetAccumulatedIItem");
+		savePrefabsUtility.SaveAll("SetAccumulatedItem");
 	}
 
 	/// <summary>

@@ -39,7 +39,7 @@ public class Items_ParseUtility {
     public static void AddCurrentBuyItem(string stringValue) { GameManager.AddBuyedItem("/" + stringValue); }
 
     public static void AddAccumulatedItem(string stringValue) {
-        GameManager.AddAccumulatedIItem("/" + stringValue);
+        GameManager.AddAccumulatedItem("/" + stringValue);
     }
 
     public static bool CheckCurrentBuyItem(string stringValue) {
@@ -143,7 +143,7 @@ public class Items_ParseUtility {
             } else { newString += itemsAccumulated[i] + "/"; }
         }
         
-        GameManager.SetAccumulatedIItem(newString);
+        GameManager.SetAccumulatedItem(newString);
     }
 
     /// <summary>
@@ -171,7 +171,7 @@ public class Items_ParseUtility {
     }
 
 
-    public static void DeleteWeaponFromPersonalist( string stringValue ) {
+    public static void DeleteWeaponFromPersonalList( string stringValue ) {
         string weaponPersonalList = GameManager.GetPersonalWeapons();
         string[] itemsWeaponsPersonal = weaponPersonalList.Split(new string[] { "/" }, System.StringSplitOptions.RemoveEmptyEntries);
 

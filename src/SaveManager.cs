@@ -11,7 +11,7 @@ public class SaveManager
     {
         Debug.Log("| fxSound : " + GetFxSound());
         Debug.Log("| musicSound : " + GetMusicSound());
-        Debug.Log("| currentItemsInUse : " + GetCurrentItemsInUsed());
+        Debug.Log("| currentItemsInUse : " + GetCurrentItemsInUse());
         Debug.Log("| currentEggsInBowl: " + GetCurrentEggsInBowl());
         Debug.Log("| currentName: " + GetCurrentName());
         Debug.Log("| currentBuyItems: " + GetCurrentBuyItems());
@@ -93,14 +93,14 @@ public class SaveManager
     }
 
     //--------------------  currentItemsInUse ---------------------------
-    public string GetCurrentItemsInUsed()
+    public string GetCurrentItemsInUse()
     {
         return PlayerPrefs.GetString("currentItemsInUse");
     }
 
-    public void SetCurrentItemsInUsed(string currentItemsInUsed)
+    public void SetCurrentItemsInUse(string currentItemsInUse)
     {
-        PlayerPrefs.SetString("currentItemsInUse", currentItemsInUsed);
+        PlayerPrefs.SetString("currentItemsInUse", currentItemsInUse);
     }
 
     //-------------------- currentEggsInBowl ---------------------------
@@ -305,7 +305,7 @@ public class SaveManager
         SetPersonalWeapons("HM_Weapon1");
         SetAccumulatedItems(string.Empty);
         SetTotalEarnedCoins(0);
-        SetCurrentItemsInUsed(string.Empty);
+        SetCurrentItemsInUse(string.Empty);
         SetDeadCreaturesCount(0);
         SetCurrentEggsInBowl(string.Empty);
         SetUseWeaponAbility(false);

@@ -21,7 +21,7 @@ public class Shop_Item : MonoBehaviour
     public GameObject usd_MoneyText;
     public GameObject priceHolder;
     public GameObject msjHolder;
-    public GameObject msjdHolderText;
+    public GameObject msjHolderText;
     public GameObject amountHolder;
     
     GameObject currentManager;
@@ -76,7 +76,7 @@ public class Shop_Item : MonoBehaviour
             {
 
                 msjHolder.SetActive(true);
-                msjdHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("BUYED");
+                msjHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("BUYED");
                 if (isPremium)
                 {
                     buyCheck_Premium.SetActive(true);
@@ -94,7 +94,7 @@ public class Shop_Item : MonoBehaviour
             {
                 lockIcon.SetActive(true);
                 msjHolder.SetActive(true);
-                msjdHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("LOCKED");
+                msjHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("LOCKED");
                 GetComponent<CanvasGroup>().alpha = 0.9f;
                 highLight.GetComponent<Image>().color = new Color(0, 0, 0, 0.5f);
             }
@@ -122,7 +122,7 @@ public class Shop_Item : MonoBehaviour
             priceHolder.SetActive(false);
             amountHolder.SetActive(false);
             msjHolder.SetActive(true);
-            msjdHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("BUYED");
+            msjHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("BUYED");
             buyCheck_Premium.SetActive(true);
             this.canBeBuyed = false;
         }
@@ -131,7 +131,7 @@ public class Shop_Item : MonoBehaviour
             usd_PriceHolder.SetActive(false);
             priceHolder.SetActive(false);
             msjHolder.SetActive(true);
-            msjdHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("FREE");
+            msjHolderText.GetComponent<Text>().text = GameManager.GetStringFromLanguage("FREE");
         }
 
     }

@@ -130,7 +130,7 @@ public class ToolBox_Main : MonoBehaviour
 			} else {
 				Debug.Log ("arma acomulada sin items, no puede aparecer aca");
 				//Si el arma es acomulada y no tiene ítems no existe aquí nunca.
-				Items_ParseUtility.DeleteWeaponFromPersonalist (currentWeaponList [i].nameId);
+				Items_ParseUtility.DeleteWeaponFromPersonalList (currentWeaponList [i].nameId);
 
 			}
 		

@@ -80,7 +80,7 @@ public class Tool_Item : MonoBehaviour
     }
     public void DeselectButton()
     {
-        Items_ParseUtility.DeleteWeaponFromPersonalist(weaponid);
+        Items_ParseUtility.DeleteWeaponFromPersonalList(weaponid);
         currentManager.GetComponent<ToolBox_CanvasManager>().UpdateCurrentWeaponsInScreen();
     }
     /// <summary>
