@@ -57,10 +57,10 @@ public class AI_Module
     /// <param name="currentGO">El gameobject actual del personaje</param>
     /// <param name="finalReachPoint">El punto hacia donde se desea llegar</param>
     /// <param name="searchAngle">El angulo de busqueda de camino</param>
-    /// <param name="nexStepDistance">La distancia entre el punto de llegada</param>
+    /// <param name="nextStepDistance">La distancia entre el punto de llegada</param>
     /// <param name="charMoveSpace">El espacio que usa el personaje para avanzar</param>
     /// <returns></returns>
-    public Vector3 FindNewPathPoint(GameObject currentGO, Vector3 finalReachPoint, int searchAngle, float nexStepDistance, float charMoveSpace, bool debugMode) {
+    public Vector3 FindNewPathPoint(GameObject currentGO, Vector3 finalReachPoint, int searchAngle, float nextStepDistance, float charMoveSpace, bool debugMode) {
         //Si la distancia esta a menos de X distancia ajustar la distancia de movimiento
         Vector3 _currentPos = currentGO.transform.position;
         int maxCycles = 10;
@@ -69,7 +69,7 @@ public class AI_Module
         int signNumberSelector = 1;
         int loopMotor = 0;
 
-        float currentStepDistance = nexStepDistance;
+        float currentStepDistance = nextStepDistance;
         //-------------------------------------------------------
         do {
             //calcula direccion hacia reach point

@@ -55,8 +55,8 @@ public class Canvas_Timer : MonoBehaviour
     /// Scales only X, so 0 is an empty bar and 1 a full one; the bar's pivot sets which side it
     /// grows from.
     /// </summary>
-    public void SetBarWidth(float nWidht)
+    public void SetBarWidth(float nWidth)
     {
-        fillBar.GetComponent<RectTransform>().localScale = new Vector2(nWidht, 1f);
+        fillBar.GetComponent<RectTransform>().localScale = new Vector2(nWidth, 1f);
     }
 }

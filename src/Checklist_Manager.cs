@@ -91,8 +91,7 @@ public class Checklist_Manager : MonoBehaviour
 
     public float GetFloatFromLevel(int targetLevel) {
         // Example: level 5 gives 0.5.
-        float floatResult = 0.1f * targetLevel;
-        return floatResult;
+        return 0.1f * targetLevel;
     }
 
     /// <summary>

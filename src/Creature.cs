@@ -10,12 +10,12 @@ using UnityEngine;
 public class RagdollPart
 {
     public GameObject bonePart;
-    public Transform poneParent;
+    public Transform boneParent;
 
-    public RagdollPart(GameObject bonePart, Transform poneParent)
+    public RagdollPart(GameObject bonePart, Transform boneParent)
     {
         this.bonePart = bonePart;
-        this.poneParent = poneParent;
+        this.boneParent = boneParent;
     }
 }
 
@@ -66,7 +66,7 @@ public class Creature : MonoBehaviour
     /// All distances are in world units. charMoveSpace also sets the friend-sensing radius, which
     /// is twice its value (0.2).
     /// </summary>
-    float charMoveSpace = 0.1f, maxMoveRange = 3, nexStepDistance = 0.3f;
+    float charMoveSpace = 0.1f, maxMoveRange = 3, nextStepDistance = 0.3f;
     float speedMultiplier = 0.5f, minMovementInWalk = 0.05f;
     float moveIntervalTime = 0.4f, groundTolerance = 0.2f;
     [Header("Options")]
@@ -77,7 +77,7 @@ public class Creature : MonoBehaviour
     float proximityTolerance = 0.1f;
     bool isAlive = true, isSociable = true, totalDead;
 
-    int healh = 100;
+    int health = 100;
 
     IEnumerator checkMovementRutine;
 
@@ -156,7 +156,7 @@ public class Creature : MonoBehaviour
         m_emotionsAnimator = emotionsControl.GetComponent<Animator>();
         m_rigidbody = GetComponent<Rigidbody>();
         m_animator = GetComponent<Animator>();
-        SearchRagdollParts(transform.gameObject);
+        SearchRagdollParts(gameObject);
         canGetGrabed = false;
         KillTime();
         StartCoroutine(RandomThinkSystem(0));
@@ -262,7 +262,7 @@ public class Creature : MonoBehaviour
             Instantiate(Resources.Load("Prefabs/Homun_DEBUG/TARGET_View"), finalReachPoint, Quaternion.identity);
         }
 
-        Vector3 pathPoint = intelligenceModule.FindNewPathPoint(gameObject, finalReachPoint, searchAngle, nexStepDistance, charMoveSpace, debugMode);
+        Vector3 pathPoint = intelligenceModule.FindNewPathPoint(gameObject, finalReachPoint, searchAngle, nextStepDistance, charMoveSpace, debugMode);
 
         if (pathPoint != Vector3.zero)
         {
@@ -310,7 +310,7 @@ public class Creature : MonoBehaviour
 
     /// <summary>
     /// Polls every moveIntervalTime seconds. The walk is cancelled if the creature moved less than
-    /// minMovementInWalk (0.05 per 0.4 s) or drifted farther than nexStepDistance from the step.
+    /// minMovementInWalk (0.05 per 0.4 s) or drifted farther than nextStepDistance from the step.
     /// </summary>
     IEnumerator CheckMovement(Vector3 nextPathPoint)
     {
@@ -334,7 +334,7 @@ public class Creature : MonoBehaviour
                 m_animator.SetTrigger("Bored");
                 StartCoroutine(RandomThinkSystem(2));
             }
-            else if (distanceToPathPoint > nexStepDistance)
+            else if (distanceToPathPoint > nextStepDistance)
             {
                 TALREFEN_DEBUG_SYSTEM("Se alejo demasido del punto de llegada... ");
                 CancelOrFinishActions();
@@ -407,10 +407,10 @@ public class Creature : MonoBehaviour
     /// </summary>
     public void GetHitInBodyPart()
     {
-        if (healh > 0)
+        if (health > 0)
         {
             KillTime();
-            healh -= 5;
+            health -= 5;
         }
         else
         {
@@ -439,7 +439,7 @@ public class Creature : MonoBehaviour
         // The ghost spawns at the body's center horizontally, at the creature root's height.
         ghostPosition.y = transform.position.y;
 
-        Instantiate((GameObject)Resources.Load("Prefabs/Creatures/HM_Ghost"), ghostPosition, Quaternion.identity);
+        Instantiate(Resources.Load("Prefabs/Creatures/HM_Ghost"), ghostPosition, Quaternion.identity);
     }
 
     /// <summary>
@@ -515,7 +515,7 @@ public class Creature : MonoBehaviour
             else
             {
                 // The bones return to their original parents, so the animator drives them again.
-                ragdollBone.bonePart.transform.SetParent(ragdollBone.poneParent);
+                ragdollBone.bonePart.transform.SetParent(ragdollBone.boneParent);
             }
         }
 
@@ -550,8 +550,7 @@ public class Creature : MonoBehaviour
                 correctionAngle = 180;
             }
 
-            Quaternion startAngle = Quaternion.Euler(new Vector3(0, deadDirection[1] + correctionAngle, 0));
-            transform.rotation = startAngle;
+            transform.rotation = Quaternion.Euler(new Vector3(0, deadDirection[1] + correctionAngle, 0));
 
             m_animator.SetTrigger(whichAnimation);
         }
@@ -574,8 +573,7 @@ public class Creature : MonoBehaviour
 
         Vector3 frontalDirection = frontalPoint - pelvisMainBone.transform.position;
 
-        float calculatedDeadAngle = Vector3.Angle(frontalDirection, Vector3.up);
-        deadAngleAndDirection[0] = calculatedDeadAngle;
+        deadAngleAndDirection[0] = Vector3.Angle(frontalDirection, Vector3.up);
 
         if (debugMode)
         {

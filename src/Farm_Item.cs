@@ -12,11 +12,11 @@ public class Farm_Item : MonoBehaviour
     public GameObject infoText;
     GameObject currentItemHolder;
     string farmObjectId = string.Empty;
-    public void SetItemValues(string farmObjectId, string title, string info, Sprite icon, GameObject currentManager, bool isEnabled)
+    public void SetItemValues(string farmObjectId, string title, string info, Sprite icon, GameObject farmPosition, bool isEnabled)
     {
         this.farmObjectId = farmObjectId;
         // Holds the farm spot the panel was opened for, not a canvas manager.
-        currentItemHolder = currentManager;
+        currentItemHolder = farmPosition;
         weaponIcon.GetComponent<Image>().sprite = icon;
         titleText.GetComponent<Text>().text = title;
         infoText.GetComponent<Text>().text = info;

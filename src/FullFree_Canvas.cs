@@ -35,19 +35,19 @@ public class FullFree_Canvas : MonoBehaviour
         StartCoroutine(MusicRutine());
 
         anim.SetBool("Show", true);
-        string t = string.Empty;
+        string trophyText = string.Empty;
 
         // Every class other than Gold uses the blue text.
         if (eggClass == Interactable_Trophy.EggTrophyClass.Gold)
         {
-            t = GameManager.GetStringFromLanguage("HM_Patreon_GOLD_TEXT");
+            trophyText = GameManager.GetStringFromLanguage("HM_Patreon_GOLD_TEXT");
         }
         else
         {
-			t = GameManager.GetStringFromLanguage ("HM_Patreon_BLUE_TEXT");
+			trophyText = GameManager.GetStringFromLanguage ("HM_Patreon_BLUE_TEXT");
         }
 
-        infoText.text = t;
+        infoText.text = trophyText;
     }
 
     public void CloseMethod()

@@ -17,10 +17,10 @@ public class Interactable_Social_Clickbait  : Interactable_Object
     public override GameObject SetGrabMode()
     {
         float ForceToApply = UnityEngine.Random.Range(2f, 3f);
-        float randomRotation = UnityEngine.Random.Range(-2, 2f);
+        float randomSideForce = UnityEngine.Random.Range(-2, 2f);
 
         centerBone.GetComponent<Rigidbody>().AddForce
-        (Vector3.back * ForceToApply + Vector3.right * randomRotation, ForceMode.Impulse);
+        (Vector3.back * ForceToApply + Vector3.right * randomSideForce, ForceMode.Impulse);
 
         social_Manager.GetComponent<Social_PopPups>().ShowSocialCanvasByType(socialType);
 

@@ -151,9 +151,9 @@ public class IntroManager : MonoBehaviour
         yield return new WaitForSeconds(delay);
         // Each ID must match a prefab name under Prefabs/Eggs.
         GameObject newEgg = Instantiate(Resources.Load("Prefabs/Eggs/" + buyedItem), newEggsPosition.position, newEggsPosition.rotation) as GameObject;
-        float maxAngularDrag = 2f;
+        float maxAngularVelocity = 2f;
         // Random spin up to 2 on each axis so eggs tumble apart.
-        Vector3 angularVel = new Vector3(Random.Range(-maxAngularDrag, maxAngularDrag), Random.Range(-maxAngularDrag, maxAngularDrag), Random.Range(-maxAngularDrag, maxAngularDrag));
+        Vector3 angularVel = new Vector3(Random.Range(-maxAngularVelocity, maxAngularVelocity), Random.Range(-maxAngularVelocity, maxAngularVelocity), Random.Range(-maxAngularVelocity, maxAngularVelocity));
         newEgg.GetComponent<Rigidbody>().angularVelocity = angularVel;
     }
 }

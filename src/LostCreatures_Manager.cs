@@ -13,14 +13,14 @@ public class LostCreatures_Manager : MonoBehaviour
 	}
 
 	public void HideBtn() {
-		StartCoroutine(NewLevelPopUpSystem());
+		StartCoroutine(HideAndDestroyRutine());
 	}
 
 	/// <summary>
 	/// Rutina de los efectos de aparicion
 	/// </summary>
 	/// <returns></returns>
-	IEnumerator NewLevelPopUpSystem() {
+	IEnumerator HideAndDestroyRutine() {
 		msjAnimator.SetTrigger("Hide");
 		
 		// Waits for the Hide animation before clearing the flag and destroying this object.

@@ -229,30 +229,30 @@ public class ProgressCheckUtility
         resultArray[0] = GameManager.GetStringFromLanguage("TASK" + level + "_" + taskIndex);
 
         // An unknown valueId keeps "[NULL]" as the label.
-        string currentValue = "[NULL]";
+        string amountTitle = "[NULL]";
         string actualTask = "";
         switch (valueId) {
             case 0:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_CREATEDCREATURES");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_CREATEDCREATURES");
                 break;
             case 1:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_DEADCREATURES");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_DEADCREATURES");
                 break;
             case 2:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_UNLOCKEDEGGS");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_UNLOCKEDEGGS");
                 break;
             case 3:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_BUYEDWEAPONS");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_BUYEDWEAPONS");
                 break;
             case 4:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_BUYEDITEMS");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_BUYEDITEMS");
                 break;
             case 5:
-                currentValue = GameManager.GetStringFromLanguage("AMOUNTTITLE_SAVEDCOINS");
+                amountTitle = GameManager.GetStringFromLanguage("AMOUNTTITLE_SAVEDCOINS");
                 break;
         }
         // Example: created creatures at 7 with target 10 gives "<label> [7/10]".
-        actualTask = currentValue + " [" + GetCompareValueById(valueId) + "/" + amountTarget + "]";
+        actualTask = amountTitle + " [" + GetCompareValueById(valueId) + "/" + amountTarget + "]";
 
         resultArray[1] = actualTask;
         return resultArray;

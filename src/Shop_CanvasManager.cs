@@ -249,8 +249,8 @@ public class Shop_CanvasManager : MonoBehaviour {
     /// </summary>
     public void ShowInfoInDetail(string title, string details, int cost, Sprite iconSpr, GameObject lastItem, bool canBeBuyed, string itemid, bool isFirstTime, bool isPremium)
     {
-        string tempP = itemid.Substring(0, itemid.Length - 1);
-        if (tempP == "HM_Liquid")
+        string idWithoutLastChar = itemid.Substring(0, itemid.Length - 1);
+        if (idWithoutLastChar == "HM_Liquid")
         {
             currentItem_isLiquid = true;
         }

@@ -360,13 +360,13 @@ public class TouchInput : MonoBehaviour {
         CheckObjectSlideSystem();
 
 
-        RaycastHit hit2;
+        RaycastHit hit;
 
         // Held objects follow the ray's hit on layer 9. If the ray misses that layer, the object
         // stays where it last was.
-        if (Physics.Raycast(ray.origin, ray.direction, out hit2, 100, 1 << 9))
+        if (Physics.Raycast(ray.origin, ray.direction, out hit, 100, 1 << 9))
         {
-            MoveCurrentObjectSystem(hit2.point);
+            MoveCurrentObjectSystem(hit.point);
         }
 
     }
@@ -423,10 +423,10 @@ public class TouchInput : MonoBehaviour {
     private void CheckObjectSlideSystem()
     {
 
-        float centralScreenX = Screen.width;
+        float screenWidth = Screen.width;
 
-        float limitIzq = centralScreenX * 0.1f;
-        float limitDer = centralScreenX - limitIzq;
+        float limitIzq = screenWidth * 0.1f;
+        float limitDer = screenWidth - limitIzq;
 
         // Reads Input.mousePosition on the touch path too; the code relies on it tracking the
         // first touch.
